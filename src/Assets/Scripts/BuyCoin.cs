@@ -1,12 +1,9 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using UnityEngine.Advertisements;
 using System;
 using UnityEngine.SceneManagement;
 using TapsellSDK;
-using Backtory.Notification;
-using Backtory.Notification.Builder;
 
 public class BuyCoin : MonoBehaviour {
     public static bool available;
