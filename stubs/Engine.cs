@@ -11,22 +11,23 @@ namespace UnityEngine
         private static double now;
         private static List<Tuple<MonoBehaviour, string, double>> invokes = new List<Tuple<MonoBehaviour, string, double>>();
 
-        // Start before the first Update of an active behaviour, Update every frame, then the Invokes that are due.
+        // Start before the first Update of an active behaviour (one switched on in a Start starts
+        // in the same frame), Update every frame, then the Invokes that are due.
         public static void RunFrame(float seconds, bool press, bool release, Vector3 pointer)
         {
             Time.deltaTime = seconds * Time.timeScale;
             now += Time.deltaTime;
             Input.Set(press, release, pointer);
-            List<MonoBehaviour> behaviours = Object.FindObjectsOfType<MonoBehaviour>().ToList();
-            foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.started).ToList())
+            List<MonoBehaviour> waiting;
+            while ((waiting = Object.FindObjectsOfType<MonoBehaviour>().Where(b => !b.started).ToList()).Count > 0)
             {
-                if (Running(behaviour))
+                foreach (MonoBehaviour behaviour in waiting.Where(Running))
                 {
                     behaviour.started = true;
                     behaviour.Send("Start");
                 }
             }
-            foreach (MonoBehaviour behaviour in behaviours)
+            foreach (MonoBehaviour behaviour in Object.FindObjectsOfType<MonoBehaviour>())
             {
                 if (Running(behaviour))
                 {
