@@ -175,7 +175,7 @@ public class LevelResult : MonoBehaviour
     public void NextLevel()
     {
         
-        if (ProfileManager.Instance.Winner)
+        if (ProfileManager.Instance.Winner && level < 65)
         {
             ProfileManager.Instance.Level = level + 1;
 
@@ -184,7 +184,7 @@ public class LevelResult : MonoBehaviour
         ProfileManager.Instance.SaveProfileData();
         ProfileManager.Instance.SetLife(0);
         
-        pageEffect.SceneName = "PreLoadLevel";
+        pageEffect.SceneName = ProfileManager.Instance.Winner && level == 65 ? "Final" : "PreLoadLevel";
         pageEffect.OpenScene();
     }
 

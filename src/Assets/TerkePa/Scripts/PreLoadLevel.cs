@@ -41,12 +41,12 @@ void Start()
 		if (level == 16 && !PlayerPrefs.HasKey ("Step3")) {
 
 			PlayerPrefs.SetString ("Step3", "1");
-			imgStep2.gameObject.SetActive (true);
+			imgStep3.gameObject.SetActive (true);
 		}
 		if (level == 31 && !PlayerPrefs.HasKey ("Step4")) {
 
 			PlayerPrefs.SetString ("Step4", "1");
-			imgStep2.gameObject.SetActive (true);
+			imgStep4.gameObject.SetActive (true);
 		}
 		imgBackground.sprite =  Resources.Load<Sprite> ("MainGame/PreLoadLevelBackground" + ProfileManager.Instance.CharacterID.ToString ());
 		if (calorie < 25) 
