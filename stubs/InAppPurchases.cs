@@ -16,6 +16,6 @@ public class InAppPurchases
     public void Buy(int productIndex, Action<int, bool, string> onResult)
     {
         Console.WriteLine("billing: product " + productIndex + (Paid ? " paid" : " unpaid"));
-        onResult(productIndex, Paid, Paid ? "purchase" + productIndex : null);
+        onResult(productIndex, Paid, Paid ? Guid.NewGuid().ToString() : null);
     }
 }
