@@ -35,7 +35,7 @@ public class Host
 
     public Host()
     {
-        Resources.Prefabs = path => path.StartsWith("Characters/Athlete1/") ? Athlete(path.Substring(20), null) : Switched(new GameObject(path), false);
+        Resources.Prefabs = path => path.StartsWith("Characters/Athlete1/") ? Athlete(path.Substring(path.LastIndexOf('/') + 1), null) : Switched(new GameObject(path), false);
         Resources.Sheets["Buffet/FoodPanel"] = Enumerable.Range(0, 23).Select(i => new Sprite { name = "FoodPanel_" + i }).ToArray();
     }
 
@@ -109,7 +109,8 @@ public class Host
         }
     }
 
-    // What a UI button bound to NAME does: calls the method NAME or sets the property NAME on the scene's scripts.
+    // What a UI button bound to NAME does: calls the method NAME or sets the property NAME on the scene's
+    // scripts, its own first; no button is bound to the ProfileManager.
     private void Click(string name, string argument)
     {
         foreach (MonoBehaviour script in scripts.Skip(1).Reverse())
