@@ -32,11 +32,13 @@ public class Host
 
     private string scene;
     private List<MonoBehaviour> scripts = new List<MonoBehaviour>();
+    private Dictionary<string, Button> bound = new Dictionary<string, Button>();
 
     public Host()
     {
         Resources.Prefabs = path => path.StartsWith("Characters/Athlete1/") ? Athlete(path.Substring(path.LastIndexOf('/') + 1), null) : Switched(new GameObject(path), false);
         Resources.Sheets["Buffet/FoodPanel"] = Enumerable.Range(0, 23).Select(i => new Sprite { name = "FoodPanel_" + i }).ToArray();
+        Resources.Sheets["Characters/Athlete1/BodySprite1"] = BodySprites().Select(name => new Sprite { name = name }).ToArray();
     }
 
     public string Scene
@@ -56,6 +58,7 @@ public class Host
         scene = name;
         Console.WriteLine("scene: " + name);
         scripts.Clear();
+        bound.Clear();
         scripts.Add(new GameObject("ProfileManager").AddComponent<ProfileManager>());
         GameObject coinPanel = new GameObject("CoinPanel");
         scripts.Add(coinPanel.AddComponent<CoinManager>());
@@ -70,6 +73,12 @@ public class Host
         if (main != null)
         {
             main.progressTime.onValueChanged.AddListener(value => main.DoTouchTimeOver());
+        }
+        SelectCharacter select = scripts.Last() as SelectCharacter;
+        if (select != null)
+        {
+            select.nextButton.interactable = false;
+            bound["NextButton_Click"] = select.nextButton;
         }
         Step(Frame, false, false, Center);
     }
@@ -110,9 +119,16 @@ public class Host
     }
 
     // What a UI button bound to NAME does: calls the method NAME or sets the property NAME on the scene's
-    // scripts, its own first; no button is bound to the ProfileManager.
+    // scripts, its own first; no button is bound to the ProfileManager. A button that is not interactable
+    // does nothing.
     private void Click(string name, string argument)
     {
+        Button button;
+        if (bound.TryGetValue(name, out button) && !button.interactable)
+        {
+            Step(Frame, true, true, Center);
+            return;
+        }
         foreach (MonoBehaviour script in scripts.Skip(1).Reverse())
         {
             const BindingFlags Declared = BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly;
@@ -219,6 +235,7 @@ public class Host
 
     // As a scene would: each public field of an engine or game type gets its own new object, named
     // after the field, under its owner; the scene's PageEffect, CoinManager and ProfileManager are shared.
+    // As their scenes hold them, the help overlays start off, Buffet's barista and Final's athlete on.
     private void Wire(Component owner)
     {
         foreach (FieldInfo field in owner.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
@@ -231,7 +248,7 @@ public class Host
             }
             else if (type == typeof(Charachter))
             {
-                field.SetValue(owner, Athlete(field.Name, owner.gameObject.transform).GetComponent<Charachter>());
+                field.SetValue(owner, Switched(Athlete(field.Name, owner.gameObject.transform), owner is Final).GetComponent<Charachter>());
             }
             else if (type == typeof(Animator[]))
             {
@@ -249,7 +266,8 @@ public class Host
             else if (typeof(Component).IsAssignableFrom(type))
             {
                 bool gameScript = type.Assembly == typeof(Main).Assembly;
-                Component component = Child(field.Name, owner.gameObject, !gameScript && type != typeof(Image)).AddComponent(type);
+                bool on = type == typeof(Barista) || !gameScript && type != typeof(Image) && field.Name != "btnHelpMainContent";
+                Component component = Child(field.Name, owner.gameObject, on).AddComponent(type);
                 field.SetValue(owner, component);
                 Wire(component);
             }
@@ -267,6 +285,18 @@ public class Host
             Child(string.Format(part, ProfileManager.Instance.Step), athlete, true).AddComponent<SpriteRenderer>();
         }
         return athlete;
+    }
+
+    // The sheet Charachter.DressUp looks each worn part up in, by name; tattoos are worn as shirts 12-22.
+    private static IEnumerable<string> BodySprites()
+    {
+        IEnumerable<int> shirts = Enumerable.Range(1, 22), items = Enumerable.Range(1, 11);
+        string[] limbs = { "Arm_R", "Arm_L", "Arm2_R", "Arm2_L", "Forearm_R", "Forearm_L", "Forearm2_R", "Forearm2_L" };
+        return Enumerable.Range(1, 3).Select(head => "Head" + head)
+            .Concat(from step in Enumerable.Range(0, 5) from shirt in shirts select "Athlete1_Body_" + step + "_" + shirt + "_0")
+            .Concat(from limb in limbs from step in Enumerable.Range(1, 4) from shirt in shirts select "Athlete1_" + limb + "_" + step + "_" + shirt + "_0")
+            .Concat(from shorts in items from key in Enumerable.Range(1, 3) select "Athlete1_Short_0_" + shorts + "_" + key)
+            .Concat(items.SelectMany(item => new[] { "Athlete1_Shoe_" + item, "Gomghome_" + item, "saak_" + item }));
     }
 
     private static GameObject Child(string name, GameObject parent, bool on)

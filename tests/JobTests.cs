@@ -36,7 +36,9 @@ public class JobTests : Game
     public void ChoosingAthleteTwoSavesItAndTimesTheClock()
     {
         host.Load("Menu");
-        Play("click SceneName CharacterSelect", "click OpenScene", "click Character2Select", "click NextButton_Click");
+        Play("click SceneName CharacterSelect", "click OpenScene", "click NextButton_Click");
+        Assert.Equal("CharacterSelect", host.Scene);
+        Play("click Character2Select", "click NextButton_Click");
         Assert.Equal("PreLoadLevel", host.Scene);
         Assert.Equal(2, Profile.CharacterID);
         Play("click StartLevel");
@@ -123,6 +125,7 @@ public class JobTests : Game
         Play("click LoadStore", "click scroollPirhanShow", "press scroollPirhan 2");
         Assert.Equal(20, Profile.Coin);
         Assert.True(On("imgBuyP2"));
+        Assert.Equal("Athlete1_Body_1_2_0", GameObject.Find("Athlete1_Body_110").GetComponent<SpriteRenderer>().sprite.name);
         Play("click BackToMenu");
         Assert.Equal("PreLoadLevel", host.Scene);
         Assert.Equal(2, Profile.Pirhan);
@@ -135,6 +138,7 @@ public class JobTests : Game
         PlayLevel(65);
         Play("click NextLevel");
         Assert.Equal("Final", host.Scene);
+        Assert.True(On("currentCharacter"));
         Assert.Equal(65, Profile.Level);
         Play("click MainMenu");
         Assert.Equal("Menu", host.Scene);
