@@ -128,7 +128,7 @@ public class JobTests : Game
         Assert.Equal("Athlete1_Body_1_2_0", GameObject.Find("Athlete1_Body_110").GetComponent<SpriteRenderer>().sprite.name);
         Play("click BackToMenu");
         Assert.Equal("PreLoadLevel", host.Scene);
-        Assert.Equal(2, Profile.Pirhan);
+        Assert.Equal(new[] { 2, 1, 1 }, new[] { Profile.Pirhan, Profile.Tatoo, Profile.Ahang });
         Assert.Equal('1', PlayerPrefs.GetString("storeobjects")[1]);
     }
 

@@ -50,6 +50,29 @@ public class MainTests : Game
         Assert.True(On("imgLooseLate"));
         Assert.True(On("showVideoForSecondChanceGO"));
         Assert.False(On("imgLooseFast"));
+
+        Play("click AddLifeVideo", "wait 0.5");
+        Assert.False(On("imgBackAlpha"));
+        Assert.Equal("89", Script<Main>().txtTimer.text);
+    }
+
+    [Fact]
+    public void AWrongLastRepOnTheLastLifeLosesAndASecondChanceStillWins()
+    {
+        Open("Main", coins: 30);
+        Play("swipe " + Shown());
+        while (Reps() > 2)
+        {
+            Play("swipe " + Shown());
+        }
+        Play("swipe " + Against());
+        Play("swipe " + Against(), "wait 0.1");
+        Assert.True(On("imgLooseLate"));
+        Assert.False(Profile.Winner);
+
+        Play("click AddLifeCoin", "swipe " + Shown(), "wait 0.1");
+        Assert.Equal("LevelResult", host.Scene);
+        Assert.True(Profile.Winner);
     }
 
     [Theory]

@@ -6,7 +6,7 @@ public class SceneTests : Game
     private void Won()
     {
         Profile.Winner = true;
-        Profile.RemainTime = 80;
+        Profile.RemainTime = 91;
         Profile.SaveProfileData();
     }
 
@@ -21,13 +21,17 @@ public class SceneTests : Game
     }
 
     [Fact]
-    public void LevelResultDoubleCoinsForAVideoAddsTwentyFiveUnlessAdsAreOff()
+    public void LevelResultPaysWhatItShowsTimesTheAthleteAndDoublesItForAVideoUnlessAdsAreOff()
     {
-        Open("Menu");
+        Open("CharacterSelect");
+        Play("click Character2Select", "click NextButton_Click");
         Won();
         host.Load("LevelResult");
+        Assert.Equal(77, Profile.Coin);
+        Assert.Equal("77", Script<LevelResult>().txtCoin.text);
         Play("click DoubleCoin");
-        Assert.Equal(90, Profile.Coin);
+        Assert.Equal(154, Profile.Coin);
+        Assert.Equal("154", Script<LevelResult>().txtCoin.text);
         Assert.False(On("doubleCoinButton"));
 
         TaplighHelper.Instance.AdsOn = false;

@@ -46,7 +46,7 @@ public class LevelResult : MonoBehaviour
         if (ProfileManager.Instance.Winner && !PlayerPrefs.HasKey("tmp16"))
         {
             PlayerPrefs.SetString("tmp16", "UserName");
-            ProfileManager.Instance.Coin = ProfileManager.Instance.Coin + (ProfileManager.Instance.RemainTime/2 + 25);
+            ProfileManager.Instance.Coin = ProfileManager.Instance.Coin + Mathf.RoundToInt((ProfileManager.Instance.RemainTime/2 + 25) * SelectCharacter.coinMultiplyer);
             ProfileManager.Instance.SaveCoin();
             txtCoin.text = Mathf.RoundToInt((ProfileManager.Instance.RemainTime/2 + 25) * SelectCharacter.coinMultiplyer).ToString();
         }
@@ -151,9 +151,9 @@ public class LevelResult : MonoBehaviour
         if (PlayerPrefs.HasKey("tmp16"))
         {
             PlayerPrefs.SetString("tmp16", "UserName");
-            ProfileManager.Instance.Coin = ProfileManager.Instance.Coin + 25;
+            ProfileManager.Instance.Coin = ProfileManager.Instance.Coin + Mathf.RoundToInt((ProfileManager.Instance.RemainTime/2 + 25) * SelectCharacter.coinMultiplyer);
             ProfileManager.Instance.SaveCoin();
-            txtCoin.text = Mathf.RoundToInt((ProfileManager.Instance.RemainTime + 50) * SelectCharacter.coinMultiplyer).ToString();
+            txtCoin.text = (Mathf.RoundToInt((ProfileManager.Instance.RemainTime/2 + 25) * SelectCharacter.coinMultiplyer) * 2).ToString();
             doubleCoinButton.gameObject.SetActive(false);
         }
             

@@ -466,7 +466,7 @@ public class Main : MonoBehaviour
         {
             if (arrowManagerAll2.CurrentArrowType == ArrowAll2.ArrowType.NotSelected)
             {
-                rndArrowTop = rnd.Next(1, 5000);
+                rndArrowDown = rnd.Next(1, 5000);
             }
             else
             {
@@ -535,7 +535,7 @@ public class Main : MonoBehaviour
         {
             if (arrowManagerAllSide.CurrentArrowType == ArrowAllSide.ArrowType.NotSelected)
             {
-                rndArrowTop = rnd.Next(1, 5000);
+                rndArrowDown = rnd.Next(1, 5000);
             }
             else
             {
@@ -604,7 +604,7 @@ public class Main : MonoBehaviour
         {
             if (arrowManagerUpDown.CurrentArrowType == ArrowUpDown.ArrowType.NotSelected)
             {
-                rndArrowTop = rnd.Next(1, 1000);
+                rndArrowDown = rnd.Next(1, 1000);
             }
             else
             {
@@ -646,7 +646,7 @@ public class Main : MonoBehaviour
         {
             if (arrowsManagerLeftRight.CurrentArrowType == ArrowLeftRight.ArrowType.NotSelected)
             {
-                rndArrowTop = rnd.Next(1, 1000);
+                rndArrowDown = rnd.Next(1, 1000);
             }
             else
             {
@@ -1000,6 +1000,10 @@ public class Main : MonoBehaviour
 
         imgLooseLate.gameObject.SetActive(false);
         imgBackAlpha.gameObject.SetActive(false);
+        if (Mathf.Round(timer) <= 0)
+        {
+            timer = 90 * SelectCharacter.timeMultiplyer;
+        }
 
         livesAnimator.SetTrigger("increase");
         incorrectAction += 1;
@@ -1018,6 +1022,10 @@ public class Main : MonoBehaviour
 
             imgLooseLate.gameObject.SetActive(false);
             imgBackAlpha.gameObject.SetActive(false);
+            if (Mathf.Round(timer) <= 0)
+            {
+                timer = 90 * SelectCharacter.timeMultiplyer;
+            }
 
             ProfileManager.Instance.Coin -= 30;
             ProfileManager.Instance.SaveCoin();
@@ -1075,7 +1083,7 @@ public class Main : MonoBehaviour
 
         actionNumber -= 1;
         txtActionNumber.text = actionNumber.ToString();
-        if (actionNumber == 0)
+        if (actionNumber <= 0 && !loose)
         {
             loose = false;
             win = true;

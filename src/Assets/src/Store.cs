@@ -338,6 +338,8 @@ public class Store : MonoBehaviour
         selectedKafsh = ProfileManager.Instance.Kafsh;
         selectedSak = ProfileManager.Instance.Sak;
         selectedGhomghomeh = ProfileManager.Instance.Ghomghomeh;
+        selectedTatoo = ProfileManager.Instance.Tatoo;
+        selectedAhang = ProfileManager.Instance.Ahang;
 
 
     }

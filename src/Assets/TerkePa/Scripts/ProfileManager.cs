@@ -32,8 +32,8 @@ public class ProfileManager : MonoBehaviour {
 		}
 		_instance = this;
 
-		LoadDress ();
 		LoadProfileData ();
+		LoadDress ();
 	}
 	public static ProfileManager Instance
 	{
