@@ -101,7 +101,7 @@ public class Main : MonoBehaviour
             PlayerPrefs.SetString("HelpShow", "Show");
         }
 
-        TappsellPrepairing();
+        TapsellPreparing();
 
         ProfileManager.Instance.LoadProfileData();
         level = ProfileManager.Instance.Level;
@@ -177,7 +177,7 @@ public class Main : MonoBehaviour
     }
 
 
-    private void TappsellPrepairing()
+    private void TapsellPreparing()
     {
     }
 
@@ -710,7 +710,6 @@ public class Main : MonoBehaviour
             dialogTimer -= Time.deltaTime;
             if (dialogTimer < 0f)
             {                
-                System.Random rnd = new System.Random();
                 var randomNumber = GetRandomDialog(rndMax);
                 audioSourceDialog.clip = Resources.Load<AudioClip>("Sound/team" + ProfileManager.Instance.CharacterID + "/" + randomNumber);
                 audioSourceDialog.Play();
@@ -761,19 +760,19 @@ public class Main : MonoBehaviour
             }
             mouseDeltaPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
-            var a = Math.Abs(mouseDeltaPosition.x - mouseFirstPosition.x);
-            var b = Math.Abs(mouseDeltaPosition.y - mouseFirstPosition.y);
+            var distanceX = Math.Abs(mouseDeltaPosition.x - mouseFirstPosition.x);
+            var distanceY = Math.Abs(mouseDeltaPosition.y - mouseFirstPosition.y);
 
             if (_currectArrow == ArrowType.Left || _currectArrow == ArrowType.Right)
             {
-                if (Math.Abs(a) < 0.5f)
+                if (distanceX < 0.5f)
                 {
                     return;
                 }
             }
             if (_currectArrow == ArrowType.Down || _currectArrow == ArrowType.Up)
             {
-                if (Math.Abs(b) < 0.5f)
+                if (distanceY < 0.5f)
                 {
                     return;
                 }
@@ -830,9 +829,7 @@ public class Main : MonoBehaviour
             flags = BitwiseFlag.FromInt(0);
         }
 
-        var randomTemp = UnityEngine.Random.Range(0, remainDialogs.Count);
-
-        var randomDialog = remainDialogs[randomTemp];
+        var randomDialog = remainDialogs[UnityEngine.Random.Range(0, remainDialogs.Count)];
         flags[randomDialog] = true;
 
 
