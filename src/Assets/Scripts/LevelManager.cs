@@ -87,7 +87,7 @@ public class LevelManager : MonoBehaviour
         
     }
 
-    public LevelType LevelType1
+    public LevelType Type
     {
         get { return levelType; }
         set { levelType = value; }

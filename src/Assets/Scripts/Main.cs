@@ -107,7 +107,7 @@ public class Main : MonoBehaviour
         level = ProfileManager.Instance.Level;
         levelManager.Level = level;
         levelManager.LoadLevelData();
-        levelType = (LevelType)levelManager.LevelType1;
+        levelType = (LevelType)levelManager.Type;
         actionNumber = levelManager.Number;
         totalActionCount = levelManager.Number;
       
