@@ -127,208 +127,208 @@ void Start()
 	}
 	private void ShowAthlete()
 	{
-		GameObject gameObject = null;
+		GameObject athlete = null;
 		switch (level)
 		{
 		case 1:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_1_1")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_1_1")) as GameObject;
 			break;
 		case 2:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_1_2")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_1_2")) as GameObject;
 			break;
 		case 3:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_1_3")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_1_3")) as GameObject;
 			break;
 		case 4:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_1_4")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_1_4")) as GameObject;
 			break;
 		case 5:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_1_5")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_1_5")) as GameObject;
 			break;
 		case 6:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_2_1")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_2_1")) as GameObject;
 			break;
 		case 7:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_2_2")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_2_2")) as GameObject;
 			break;
 		case 8:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_2_3")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_2_3")) as GameObject;
 			break;
 		case 9:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_2_4")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_2_4")) as GameObject;
 			break;
 		case 10:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_2_5")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_2_5")) as GameObject;
 			break;
 		case 11:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_2_6")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_2_6")) as GameObject;
 			break;
 		case 12:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_2_7")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_2_7")) as GameObject;
 			break;
 		case 13:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_2_8")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_2_8")) as GameObject;
 			break;
 		case 14:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_2_9")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_2_9")) as GameObject;
 			break;
 		case 15:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_2_10")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_2_10")) as GameObject;
 			break;
 		case 16:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_1")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_1")) as GameObject;
 			break;
 		case 17:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_2")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_2")) as GameObject;
 			break;
 		case 18:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_3")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_3")) as GameObject;
 			break;
 		case 19:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_4")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_4")) as GameObject;
 			break;
 		case 20:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_5")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_5")) as GameObject;
 			break;
 		case 21:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_6")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_6")) as GameObject;
 			break;
 		case 22:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_7")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_7")) as GameObject;
 			break;
 		case 23:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_8")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_8")) as GameObject;
 			break;
 		case 24:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_9")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_9")) as GameObject;
 			break;
 		case 25:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_10")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_10")) as GameObject;
 			break;
 		case 26:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_11")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_11")) as GameObject;
 			break;
 		case 27:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_12")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_12")) as GameObject;
 			break;
 		case 28:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_13")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_13")) as GameObject;
 			break;
 		case 29:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_14")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_14")) as GameObject;
 			break;
 		case 30:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_15")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_15")) as GameObject;
 			break;
 		case 31:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_16")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_16")) as GameObject;
 			break;
 		case 32:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_17")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_17")) as GameObject;
 			break;
 		case 33:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_18")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_18")) as GameObject;
 			break;
 		case 34:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_19")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_19")) as GameObject;
 			break;
 		case 35:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_20")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_3_20")) as GameObject;
 			break;
 		case 36:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_4_1")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_4_1")) as GameObject;
 			break;
 		case 37:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_4_2")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_4_2")) as GameObject;
 			break;
 		case 38:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_4_3")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_4_3")) as GameObject;
 			break;
 		case 39:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_4_4")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_4_4")) as GameObject;
 			break;
 		case 40:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete_4_5")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete_4_5")) as GameObject;
 			break;
 		case 41:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-6")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-6")) as GameObject;
 			break;
 		case 42:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-7")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-7")) as GameObject;
 			break;
 		case 43:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-8")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-8")) as GameObject;
 			break;
 		case 44:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-9")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-9")) as GameObject;
 			break;
 		case 45:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-10")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-10")) as GameObject;
 			break;
 		case 46:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-11")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-11")) as GameObject;
 			break;
 		case 47:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-12")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-12")) as GameObject;
 			break;
 		case 48:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-13")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-13")) as GameObject;
 			break;
 		case 49:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-14")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-14")) as GameObject;
 			break;
 		case 50:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-15")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-15")) as GameObject;
 			break;
 		case 51:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-16")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-16")) as GameObject;
 			break;
 		case 52:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-17")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-17")) as GameObject;
 			break;
 		case 53:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-18")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-18")) as GameObject;
 			break;
 		case 54:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-19")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-19")) as GameObject;
 			break;
 		case 55:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-20")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-20")) as GameObject;
 			break;
 		case 56:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-21")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-21")) as GameObject;
 			break;
 		case 57:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-22")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-22")) as GameObject;
 			break;
 		case 58:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-23")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-23")) as GameObject;
 			break;
 		case 59:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-24")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-24")) as GameObject;
 			break;
 		case 60:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-25")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-25")) as GameObject;
 			break;
 		case 61:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-26")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-26")) as GameObject;
 			break;
 		case 62:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-27")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-27")) as GameObject;
 			break;
 		case 63:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-28")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-28")) as GameObject;
 			break;
 		case 64:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-29")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-29")) as GameObject;
 			break;
 		case 65:
-			gameObject = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-30")) as GameObject;
+			athlete = Instantiate(Resources.Load("Characters/Athlete1/Athlete-4-30")) as GameObject;
 			break;
 		}
-		gameObject.SetActive(true);
-		gameObject.transform.position = new Vector3 (-2, -1, 0);
-		currentCharacter = gameObject.GetComponent<Charachter> ();
+		athlete.SetActive(true);
+		athlete.transform.position = new Vector3 (-2, -1, 0);
+		currentCharacter = athlete.GetComponent<Charachter> ();
 	
 		currentCharacter.ShowPreview ();
 
