@@ -264,7 +264,7 @@ public class Store : MonoBehaviour
         for (int i = 0; i < btnArrayKafsh.Length; i++)
         {
             int index = i;
-            btnArrayKafsh[i].onClick.AddListener(() => { clickKasfh(index); });
+            btnArrayKafsh[i].onClick.AddListener(() => { clickKafsh(index); });
         }
         #endregion
 
@@ -1229,7 +1229,7 @@ public class Store : MonoBehaviour
 
 
     }
-    private void clickKasfh(int index)
+    private void clickKafsh(int index)
     {
         int price = 0;
         switch (index)
