@@ -121,8 +121,7 @@ public class Buffet : MonoBehaviour {
 
         if (dialogTimer < 0) {
             var rnd = new System.Random();
-			var temp = rnd.Next(1, 14);
-            audioSourceDialog.clip = Resources.Load<AudioClip>("Sound/boofe/b"+ temp);
+            audioSourceDialog.clip = Resources.Load<AudioClip>("Sound/boofe/b"+ rnd.Next(1, 14));
 			audioSourceDialog.Play();
 			dialogTimer = 3 + audioSourceDialog.clip.length;
 			isTalking = true;
